@@ -160,7 +160,7 @@ public class wrenchControlRightLeft : MonoBehaviour
                 snapRotation();
                 downPivotMode = false;
                 upPivotMode = true;
-                wrenchHolder.transform.localPosition = new Vector3(0f, 0, 0f);
+                wrenchHolder.transform.localPosition = new Vector3(0, 0, 0);
             }
 
             transform.position = pivotPos;
